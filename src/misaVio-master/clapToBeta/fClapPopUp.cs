@@ -191,6 +191,7 @@ namespace clapToBeta
 
             trayMenu = new ContextMenu();
             trayMenu.MenuItems.Add(langMenu);
+            trayMenu.MenuItems.Add(startupMenu);
             trayMenu.MenuItems.Add(getText("settings"), new EventHandler(OnOpenSettings));
             trayMenu.MenuItems.Add(getText("visit_site"), new EventHandler(OnVisitSite));
             trayMenu.MenuItems.Add(getText("exit"), new EventHandler(OnExit));
