@@ -28,7 +28,7 @@ namespace clapToBeta
 
             this.Text = fClapPopUp.getText("settings");
             lBoost.Text = fClapPopUp.getText("microphone_boost");
-            tbBoost.Value = (int)(device.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
+            tbBoost.Value = (int)Math.Round(device.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
 
             tmrListen.Start();
         }
