@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,7 +40,7 @@ namespace clapToBeta.Tests
             RegistryKey run = Registry.CurrentUser.CreateSubKey(RunKey);
             registeredBefore = run.GetValue(Properties.Settings.Default.appName);
             run.DeleteValue(Properties.Settings.Default.appName, false);
-            Properties.Settings.Default.appFirstTime = false; // else the constructor restarts the process
+            Properties.Settings.Default.appFirstTime = false; // else the first run takes the system's language
             Properties.Settings.Default.defaultLanguage = "en-US";
 
             ManualResetEvent created = new ManualResetEvent(false);
@@ -100,6 +101,30 @@ namespace clapToBeta.Tests
         {
             Assert.Equal(Application.ExecutablePath, f.registeredAtStart);
             Assert.Equal("Start Listen", f.Ui(() => f.popUp.Controls["button1"].Text));
+        }
+
+        [Fact]
+        public void FirstStartAtLogonRunsOnWithoutRestarting()
+        {
+            // The program as Windows starts it at logon: first run, working folder elsewhere, own (Mono) home
+            string home = Path.Combine(Path.GetTempPath(), "clapto_first_start");
+            if (Directory.Exists(home))
+                Directory.Delete(home, true);
+            Directory.CreateDirectory(Path.Combine(home, ".mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clapToBeta.exe") + "\"");
+            start.UseShellExecute = false;
+            start.WorkingDirectory = home;
+            start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            using (Process app = Process.Start(start))
+            {
+                bool exited = app.WaitForExit(5000);
+                if (!exited)
+                    app.Kill();
+                Assert.False(exited, "the first start exited");
+            }
+            string settings = File.ReadAllText(Directory.GetFiles(home, "user.config", SearchOption.AllDirectories).Single());
+            Assert.Contains("<value>False</value>", settings); // appFirstTime, the one flag saved
         }
 
         [Fact]

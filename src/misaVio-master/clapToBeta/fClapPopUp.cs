@@ -199,7 +199,7 @@ namespace clapToBeta
             trayIcon = new NotifyIcon();
             trayIcon.Text = Properties.Settings.Default.appName;
 
-            trayIcon.Icon = new System.Drawing.Icon("claptp_16_32.ico", 16, 16);
+            trayIcon.Icon = new System.Drawing.Icon(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "claptp_16_32.ico"), 16, 16);
             trayIcon.ContextMenu = trayMenu;
 
             trayIcon.Visible = true;
@@ -249,10 +249,10 @@ namespace clapToBeta
         {
             Properties.Settings.Default.defaultLanguage = l;
             Properties.Settings.Default.Save();
-            Application.Restart();
 
             if (showAlert)
             {
+                Application.Restart();
                 loadForm();
             }
         }
