@@ -143,6 +143,15 @@ namespace clapToBeta.Tests
             Assert.False(f.Ui(() => f.popUp.Visible));
             Assert.True(f.Until(() => f.popUp.Visible));
             Assert.Equal(1, firstClaps);
+
+            // Settings opened and closed while listening leave the listening on
+            f.Ui(() =>
+            {
+                f.popUp.btnBackToWork.PerformClick();
+                f.Tray()[2].PerformClick();
+                f.Field<FormSettings>(f.popUp, "listener").Close();
+            });
+            Assert.True(f.Until(() => f.popUp.Visible));
         }
 
         [Fact]

@@ -207,7 +207,7 @@ namespace clapToBeta
 
         private void OnOpenSettings(object sender, EventArgs e)
         {
-            if (listener == null)
+            if (listener == null || !listener.isSettings)
             {
                 listener = new FormSettings(true, defaultDevice);
             }
