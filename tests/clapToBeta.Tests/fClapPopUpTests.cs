@@ -100,7 +100,7 @@ namespace clapToBeta.Tests
         public void StartRegistersInRunAndShowsEnglishTexts()
         {
             Assert.Equal(Application.ExecutablePath, f.registeredAtStart);
-            Assert.Equal("Start Listen", f.Ui(() => f.popUp.Controls["button1"].Text));
+            Assert.Equal("Start Listen", f.Ui(() => f.popUp.Controls["btnStartListen"].Text));
         }
 
         [Fact]
@@ -130,7 +130,7 @@ namespace clapToBeta.Tests
         [Fact]
         public void ClapShowsPopUpAndBackToWorkListensAgain()
         {
-            f.Ui(() => ((Button)f.popUp.Controls["button1"]).PerformClick());
+            f.Ui(() => ((Button)f.popUp.Controls["btnStartListen"]).PerformClick());
             Assert.False(f.Ui(() => f.popUp.Visible));
             FormSettings first = f.Field<FormSettings>(f.popUp, "listener");
             int firstClaps = 0;

@@ -31,12 +31,12 @@ namespace clapToBeta
         {
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnStartListen = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.btnBackToWork = new System.Windows.Forms.Button();
             this.wbAds = new System.Windows.Forms.WebBrowser();
             this.lLinkToBuy = new System.Windows.Forms.LinkLabel();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lCheckYourBrowser = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // label1
@@ -60,19 +60,19 @@ namespace clapToBeta
             this.label2.Visible = false;
 
             // 
-            // button1
+            // btnStartListen
             // 
-            this.button1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.ForeColor = System.Drawing.Color.White;
-            this.button1.Location = new System.Drawing.Point(15, 13);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(267, 47);
-            this.button1.TabIndex = 3;
-            this.button1.Text = "Start Listen";
-            this.button1.UseMnemonic = false;
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnStartListen.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.btnStartListen.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnStartListen.ForeColor = System.Drawing.Color.White;
+            this.btnStartListen.Location = new System.Drawing.Point(15, 13);
+            this.btnStartListen.Name = "btnStartListen";
+            this.btnStartListen.Size = new System.Drawing.Size(267, 47);
+            this.btnStartListen.TabIndex = 3;
+            this.btnStartListen.Text = "Start Listen";
+            this.btnStartListen.UseMnemonic = false;
+            this.btnStartListen.UseVisualStyleBackColor = false;
+            this.btnStartListen.Click += new System.EventHandler(this.btnStartListen_Click);
             // 
             // label3
             // 
@@ -99,7 +99,7 @@ namespace clapToBeta
             this.btnBackToWork.UseMnemonic = false;
             this.btnBackToWork.UseVisualStyleBackColor = false;
             this.btnBackToWork.Visible = false;
-            this.btnBackToWork.Click += new System.EventHandler(this.button2_Click);
+            this.btnBackToWork.Click += new System.EventHandler(this.btnBackToWork_Click);
             // 
             // wbAds
             // 
@@ -112,8 +112,8 @@ namespace clapToBeta
             this.wbAds.Size = new System.Drawing.Size(300, 250);
             this.wbAds.TabIndex = 7;
             this.wbAds.Url = new System.Uri("http://shop.example/ads.php", System.UriKind.Absolute);
-            this.wbAds.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);
-            this.wbAds.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.webBrowser1_Navigating);
+            this.wbAds.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.wbAds_DocumentCompleted);
+            this.wbAds.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.wbAds_Navigating);
             // 
             // lLinkToBuy
             // 
@@ -128,32 +128,32 @@ namespace clapToBeta
             this.lLinkToBuy.Text = "shop.example";
             this.lLinkToBuy.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.lLinkToBuy.VisitedLinkColor = System.Drawing.Color.Silver;
-            this.lLinkToBuy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lLinkToBuy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lLinkToBuy_LinkClicked);
             // 
-            // label5
+            // lCheckYourBrowser
             // 
-            this.label5.AutoSize = true;
-            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(177)));
-            this.label5.Location = new System.Drawing.Point(50, 165);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(194, 24);
-            this.label5.TabIndex = 9;
-            this.label5.Text = "Check your browser...";
+            this.lCheckYourBrowser.AutoSize = true;
+            this.lCheckYourBrowser.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(177)));
+            this.lCheckYourBrowser.Location = new System.Drawing.Point(50, 165);
+            this.lCheckYourBrowser.Name = "lCheckYourBrowser";
+            this.lCheckYourBrowser.Size = new System.Drawing.Size(194, 24);
+            this.lCheckYourBrowser.TabIndex = 9;
+            this.lCheckYourBrowser.Text = "Check your browser...";
             // 
             // fClapPopUp
             // 
-            this.AcceptButton = this.button1;
+            this.AcceptButton = this.btnStartListen;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(45)))), ((int)(((byte)(45)))), ((int)(((byte)(48)))));
             this.ClientSize = new System.Drawing.Size(294, 355);
             this.ControlBox = false;
             this.Controls.Add(this.wbAds);
-            this.Controls.Add(this.label5);
+            this.Controls.Add(this.lCheckYourBrowser);
             this.Controls.Add(this.lLinkToBuy);
             this.Controls.Add(this.btnBackToWork);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnStartListen);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -176,11 +176,11 @@ namespace clapToBeta
 
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnStartListen;
         private System.Windows.Forms.Label label3;
         internal System.Windows.Forms.Button btnBackToWork;
         private System.Windows.Forms.WebBrowser wbAds;
         private System.Windows.Forms.LinkLabel lLinkToBuy;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label lCheckYourBrowser;
     }
 }

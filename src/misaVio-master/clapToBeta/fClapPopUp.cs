@@ -20,7 +20,7 @@ namespace clapToBeta
         // Used as a Boolean to stop the first loop info from ads iframe
         private bool isFirst = true;
         // Used as a Boolean to stop loop info from ads iframe
-        private bool showWebBrowser1;
+        private bool showAds;
         // Object uesd to dialog with the MicrophoneEnhancement
         // Not to dialog with the Public User UI
         private MMDevice defaultDevice;
@@ -98,7 +98,7 @@ namespace clapToBeta
             wbAds.Url   = new Uri(Properties.Settings.Default.defaultAdsUri, UriKind.Absolute);
             
             lLinkToBuy.Text = getText("Get_ClapTo");
-            button1.Text    = getText("start_listen");
+            btnStartListen.Text = getText("start_listen");
             btnBackToWork.Text = getText("back_to_work");
         }
         private void sendWindowToBottomRight()
@@ -245,9 +245,9 @@ namespace clapToBeta
         private void langMenuItem4_Click(object sender, EventArgs e) { setDefaultLanguage(Properties.Settings.Default.lang_he_IL_key); }
         private void langMenuItem5_Click(object sender, EventArgs e) { setDefaultLanguage(Properties.Settings.Default.lang_ar_AR_key); }
         // Set the chosen language and restart the project
-        private void setDefaultLanguage(string l, bool showAlert = true)
+        private void setDefaultLanguage(string language, bool showAlert = true)
         {
-            Properties.Settings.Default.defaultLanguage = l;
+            Properties.Settings.Default.defaultLanguage = language;
             Properties.Settings.Default.Save();
 
             if (showAlert)
@@ -274,21 +274,21 @@ namespace clapToBeta
         
         private void languageChange_Click(object sender, EventArgs e)
         {
-            button1.Visible = false;
+            btnStartListen.Visible = false;
             this.btnBackToWork.Visible = true;
             wbAds.Show();
             actListen();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnStartListen_Click(object sender, EventArgs e)
         {
-            button1.Visible = false;
+            btnStartListen.Visible = false;
             this.btnBackToWork.Visible = true;
             wbAds.Show();
             actListen();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnBackToWork_Click(object sender, EventArgs e)
         {
             defaultDevice.AudioEndpointVolume.Mute = false;
             wbAds.Show();
@@ -323,12 +323,12 @@ namespace clapToBeta
         }
 
         // Move the user to the web page for buying new products
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lLinkToBuy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start(Properties.Settings.Default.defaultBuyUri);
         }
 
-        private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        private void wbAds_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             // If Url is null return
             if (wbAds.Url == null)
@@ -370,13 +370,13 @@ namespace clapToBeta
                 (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
-        private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void wbAds_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             if (!isFirst && !wbAds.Visible)
             {
                 wbAds.Url = new Uri(Properties.Settings.Default.defaultAdsUri, UriKind.Absolute);
                 wbAds.Navigate(Properties.Settings.Default.defaultAdsUri);
-                showWebBrowser1 = true;
+                showAds = true;
             }
         }
 
