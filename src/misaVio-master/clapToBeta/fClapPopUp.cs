@@ -44,7 +44,7 @@ namespace clapToBeta
             // Making the program run on startup, If the user disabled this feature
             // I want to enable it, on every time the program starts.
             RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            rk.SetValue(Properties.Settings.Default.appName, Application.ExecutablePath.ToString());
+            rk.SetValue(Properties.Settings.Default.appName, Application.ExecutablePath);
 
             this.isFree = i_isFree;
 
@@ -105,7 +105,7 @@ namespace clapToBeta
         {
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             this.StartPosition = FormStartPosition.Manual;
-            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width, Screen.PrimaryScreen.WorkingArea.Height - this.Height);
+            this.Location = new Point(workingArea.Width - this.Width, workingArea.Height - this.Height);
         }
         // Running after the form is attached to the system tray
         // Building the tray menu
@@ -227,7 +227,7 @@ namespace clapToBeta
 
             if (chkStartUp)
             {
-                rk.SetValue(Properties.Settings.Default.appName, Application.ExecutablePath.ToString());
+                rk.SetValue(Properties.Settings.Default.appName, Application.ExecutablePath);
                 trayMenu.MenuItems[1].MenuItems[0].Checked = true;
                 trayMenu.MenuItems[1].MenuItems[1].Checked = false;
             }
